@@ -1,6 +1,5 @@
 using Garretor.Data;
 using Garretor.Dispenser.Entities.OperationLogs;
-using Garretor.Dispenser.Extensions;
 using Garretor.Dispenser.Managers.OperationLogs;
 using Garretor.Dispenser.Managers.SQLiteManagers;
 using Garretor.Dispenser.UI.UserControls.Pages;
@@ -8,7 +7,6 @@ using Garretor.Extensions.Generic;
 using Garretor.Extensions.Windows.Forms;
 using Garretor.Internationalization;
 using Garretor.Logging;
-using Garretor.Repositories;
 using Garretor.User;
 using Garretor.User.Entities.User;
 using Garretor.Windows;
@@ -302,10 +300,10 @@ namespace Garretor.Dispenser.UI.UserControls.OperationLogs
                     o => o.OrderByDescending(r => r.CreationTime),
                     _pageModel.PageIndex, _pageModel.PageSize);
                 _pageModel.DataTotalCount = dataTotalCount;
-                // Row numbers continue across pages, offset by PreviousCount from the page model.
+                // Row numbers continue across pages from 1, offset by PreviousCount from the page model.
                 var tmpList = dataList.Select((m, i) => new OperationLogModel()
                 {
-                    RowNum = _pageModel.PreviousCount + i,
+                    RowNum = _pageModel.PreviousCount + i + 1,
                     Content = m.ContentCN,
                     Username = m.Username,
                     CreationTime = m.CreationTime.Value,
