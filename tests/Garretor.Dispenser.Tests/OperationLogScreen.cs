@@ -1,0 +1,105 @@
+using Dapper;
+using Garretor.Dispenser.Managers.SQLiteManagers;
+using Garretor.Dispenser.UI.Forms.OperationLogs;
+using Microsoft.Data.Sqlite;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Garretor.Dispenser.Tests
+{
+    /// <summary>
+    /// A temporary database registered as "OperationLogManager", as Program.Main registers
+    /// Dispenser.db, and a shown FrmOperationLog over it.
+    /// </summary>
+    sealed class OperationLogScreen : IDisposable
+    {
+        readonly string _dbPath = Path.GetTempFileName();
+        public readonly string ConnectionString;
+        public readonly FrmOperationLog Form;
+
+        public OperationLogScreen(params (string Username, string ContentCN, string ContentEN, DateTime CreationTime)[] rows)
+        {
+            ConnectionString = $"Data Source={_dbPath}";
+            GlobalManager.Instance.RegisterManager("OperationLogManager", new OperationLogManager(ConnectionString));
+            using (var connection = new SqliteConnection(ConnectionString))
+            {
+                foreach (var row in rows)
+                    connection.Execute("INSERT INTO OperationLog (Username, ContentCN, ContentEN, CreationTime) VALUES (@Username, @ContentCN, @ContentEN, @CreationTime)",
+                        new { row.Username, row.ContentCN, row.ContentEN, row.CreationTime });
+            }
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Form = new FrmOperationLog();
+            Form.Show();
+        }
+
+        public T Find<T>(string name) where T : Control
+        {
+            return (T)Form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// The grid's rows as (row number, user name, content).
+        /// </summary>
+        public (int RowNum, string Username, string Content, DateTime CreationTime)[] Rows()
+        {
+            return Find<DataGridView>("DgvMain").Rows.Cast<DataGridViewRow>()
+                .Select(r => ((int)r.Cells[0].Value, (string)r.Cells[1].Value, (string)r.Cells[3].Value, (DateTime)r.Cells[2].Value))
+                .ToArray();
+        }
+
+        /// <summary>
+        /// Pumps the message loop until the condition holds; fails after ten seconds.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (stopwatch.Elapsed > TimeSpan.FromSeconds(10))
+                    throw new TimeoutException("The screen did not reach the expected state.");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Pumps the message loop for a while, for checking that nothing changes.
+        /// </summary>
+        public static void Pump(int milliseconds = 500)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            while (stopwatch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Starts a timer that hands each open form titled <paramref name="title"/> to
+        /// <paramref name="answer"/> once it shows, since a modal box blocks the caller.
+        /// </summary>
+        public static System.Windows.Forms.Timer AnswerWhenShown(string title, Action<Form> answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Text == title && f.Visible).ToList())
+                    answer(form);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
+            File.Delete(_dbPath);
+        }
+    }
+}
