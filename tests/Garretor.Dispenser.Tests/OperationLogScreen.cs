@@ -44,10 +44,10 @@ namespace Garretor.Dispenser.Tests
         /// <summary>
         /// The grid's rows as (row number, user name, content).
         /// </summary>
-        public (int RowNum, string Username, string Content, DateTime CreationTime)[] Rows()
+        public (int RowNum, string Username, string Content)[] Rows()
         {
             return Find<DataGridView>("DgvMain").Rows.Cast<DataGridViewRow>()
-                .Select(r => ((int)r.Cells[0].Value, (string)r.Cells[1].Value, (string)r.Cells[3].Value, (DateTime)r.Cells[2].Value))
+                .Select(r => ((int)r.Cells[0].Value, (string)r.Cells[1].Value, (string)r.Cells[3].Value))
                 .ToArray();
         }
 
