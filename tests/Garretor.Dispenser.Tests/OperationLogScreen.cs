@@ -18,14 +18,13 @@ namespace Garretor.Dispenser.Tests
     sealed class OperationLogScreen : IDisposable
     {
         readonly string _dbPath = Path.GetTempFileName();
-        public readonly string ConnectionString;
         public readonly FrmOperationLog Form;
 
         public OperationLogScreen(params (string Username, string ContentCN, string ContentEN, DateTime CreationTime)[] rows)
         {
-            ConnectionString = $"Data Source={_dbPath}";
-            GlobalManager.Instance.RegisterManager("OperationLogManager", new OperationLogManager(ConnectionString));
-            using (var connection = new SqliteConnection(ConnectionString))
+            var connectionString = $"Data Source={_dbPath}";
+            GlobalManager.Instance.RegisterManager("OperationLogManager", new OperationLogManager(connectionString));
+            using (var connection = new SqliteConnection(connectionString))
             {
                 foreach (var row in rows)
                     connection.Execute("INSERT INTO OperationLog (Username, ContentCN, ContentEN, CreationTime) VALUES (@Username, @ContentCN, @ContentEN, @CreationTime)",
