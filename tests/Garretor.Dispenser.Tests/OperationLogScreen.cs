@@ -6,6 +6,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -17,6 +18,17 @@ namespace Garretor.Dispenser.Tests
     /// </summary>
     sealed class OperationLogScreen : IDisposable
     {
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XOpenDisplay(IntPtr displayName);
+
+        static OperationLogScreen()
+        {
+            // Mono's System.Drawing opens and closes an X connection (to read the DPI) before
+            // WinForms opens its own. Xvfb resets when its last client leaves and refuses
+            // connections meanwhile, so this connection stays open for the whole test run.
+            XOpenDisplay(IntPtr.Zero);
+        }
+
         readonly string _dbPath = Path.GetTempFileName();
         public readonly FrmOperationLog Form;
 
@@ -96,6 +108,11 @@ namespace Garretor.Dispenser.Tests
 
         public void Dispose()
         {
+            // A load still under way ends with Invoke calls from the pool (SetButtonEnable, then
+            // SetCursor back to Default); pump until they are done, since nothing pumps this
+            // thread after the test and such a call would wait for ever.
+            Pump(100);
+            WaitFor(() => Form.Controls.Find("ucOperationLog", true).Single().Cursor == Cursors.Default);
             Form.Close();
             Form.Dispose();
             File.Delete(_dbPath);
