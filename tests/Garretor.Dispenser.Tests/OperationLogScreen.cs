@@ -112,7 +112,7 @@ namespace Garretor.Dispenser.Tests
             // SetCursor back to Default); pump until they are done, since nothing pumps this
             // thread after the test and such a call would wait for ever.
             Pump(100);
-            WaitFor(() => Form.Controls.Find("ucOperationLog", true).Single().Cursor == Cursors.Default);
+            WaitFor(() => Find<UserControl>("ucOperationLog").Cursor == Cursors.Default);
             Form.Close();
             Form.Dispose();
             File.Delete(_dbPath);
