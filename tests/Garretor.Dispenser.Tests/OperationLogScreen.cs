@@ -91,6 +91,35 @@ namespace Garretor.Dispenser.Tests
         }
 
         /// <summary>
+        /// Clicks export, saves as <paramref name="filePath"/> and returns the message shown when
+        /// the export ends.
+        /// </summary>
+        public string Export(string filePath)
+        {
+            string message = null;
+            var saved = false;
+            using (AnswerWhenShown("Save As", f =>
+            {
+                // The dialog stays open under its overwrite prompt, so it is answered once.
+                if (saved) return;
+                saved = true;
+                f.Controls.OfType<ComboBox>().Single(c => c.Text == "操作日志").Text = filePath;
+                f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            }))
+            using (AnswerWhenShown("Save", f => f.DialogResult = DialogResult.Yes))
+            using (AnswerWhenShown("提示", f =>
+            {
+                message = (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+                f.Close();
+            }))
+            {
+                Find<Button>("BtnExport").PerformClick();
+                WaitFor(() => message != null && Find<Button>("BtnExport").Enabled);
+            }
+            return message;
+        }
+
+        /// <summary>
         /// Starts a timer that hands each open form titled <paramref name="title"/> to
         /// <paramref name="answer"/> once it shows, since a modal box blocks the caller.
         /// </summary>

@@ -91,7 +91,7 @@ namespace Garretor.Dispenser.Tests
         }
 
         [Fact]
-        public void ExportWritesEveryMatchingRowToXlsx()
+        public void ExportWritesEveryMatchingRowToXlsxAndReportsAFailedWrite()
         {
             var filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
             using (var screen = new OperationLogScreen(Enumerable.Range(0, 25)
@@ -100,18 +100,11 @@ namespace Garretor.Dispenser.Tests
                 try
                 {
                     User.GlobalUserManager.Instance.Login("admin");
-                    var finished = false;
-                    using (OperationLogScreen.AnswerWhenShown("Save As", f =>
-                    {
-                        f.Controls.OfType<ComboBox>().Single(c => c.Text == "操作日志").Text = filePath;
-                        f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-                    }))
-                    using (OperationLogScreen.AnswerWhenShown("提示", f => { finished = true; f.Close(); }))
-                    {
-                        OperationLogScreen.WaitFor(() => screen.Find<Button>("BtnExport").Enabled);
-                        screen.Find<Button>("BtnExport").PerformClick();
-                        OperationLogScreen.WaitFor(() => finished);
-                    }
+                    OperationLogScreen.WaitFor(() => screen.Find<Button>("BtnExport").Enabled);
+                    // A file held open by another program can't be written.
+                    using (System.IO.File.Create(filePath))
+                        Assert.Equal("导出失败", screen.Export(filePath));
+                    Assert.Equal("导出完成", screen.Export(filePath));
                 }
                 finally
                 {

@@ -415,9 +415,12 @@ namespace Garretor.Dispenser.UI.UserControls.OperationLogs
                     filePath.Export(dataTable);
                 }).ContinueWith(task =>
                 {
+                    // A failed query or file write is logged and reported like the catch below.
+                    if (task.IsFaulted)
+                        _logger?.LogError(task.Exception.ToString());
                     this.Invoke(() =>
                     {
-                        this.ShowMsg(GlobalInternationalizationManager.Language.Get("garretor.dispenser.operationLogs", "UcOperationLog", "MessageInfo", "Message1"),
+                        this.ShowMsg(GlobalInternationalizationManager.Language.Get("garretor.dispenser.operationLogs", "UcOperationLog", "MessageInfo", task.IsFaulted ? "Message2" : "Message1"),
                     GlobalInternationalizationManager.Language.Get("garretor.dispenser.operationLogs", "UcOperationLog", "MessageInfo", "Title")
                     , MessageBoxButtons.OK, MessageBoxIcon.Warning); BtnSearch.Enabled = true;
                         BtnExport.Enabled = true;
