@@ -261,12 +261,18 @@ namespace Garretor.Dispenser.UI.UserControls.OperationLogs
                 // Page indexes are 1-based. Anything below 1 is raised to 1 before querying.
                 if (_pageModel.PageIndex < 1)
                     _pageModel.PageIndex = 1;
-                // The selected user is read before the query moves into Task.Run. The combo must
-                // already hold items, so RefreshUI fills it before the first load.
+                // The selected user and the filter are read on the UI thread before the query moves
+                // into Task.Run. The combo must already hold items, so RefreshUI fills it before the
+                // first load.
                 var userName = ((UserInfo)cbbUsers.SelectedItem).Username;
+                // The filter is read again on every page load, so paging uses whatever the pickers
+                // and text box hold now, not the values at the last search.
+                var startTime = this.dtpStartTime.Value;
+                var endTime = this.dtpEndTime.Value;
+                var content = this.txtInput.Text;
                 await Task.Run(async () =>
                 {
-                    await LoadDataAsync(userName);
+                    await LoadDataAsync(userName, startTime, endTime, content);
                 }).ConfigureAwait(false);
             }
             catch (Exception ex)
@@ -280,15 +286,10 @@ namespace Garretor.Dispenser.UI.UserControls.OperationLogs
             }
         }
 
-        private async Task LoadDataAsync(string userName)
+        private async Task LoadDataAsync(string userName, DateTime startTime, DateTime endTime, string content)
         {
             try
             {
-                // The filter is read again on every page load, so paging uses whatever the pickers
-                // and text box hold now, not the values at the last search.
-                var startTime = this.dtpStartTime.Value;
-                var endTime = this.dtpEndTime.Value;
-                var content = this.txtInput.Text;
                 Expression<Func<OperationLogEntity, bool>> predicate;
                 // Both ends of the range are inclusive. Content matches when either the Chinese or
                 // the English text contains it.
