@@ -368,13 +368,16 @@ namespace Garretor.Dispenser.UI.UserControls.OperationLogs
         {
             try
             {
-                SaveFileDialog saveFileDialog = new SaveFileDialog();
-                saveFileDialog.FileName = GlobalInternationalizationManager.Language.Get("garretor.dispenser.operationLogs", "UcOperationLog", "savefileDialogTitle");
-                saveFileDialog.DefaultExt = "xlsx";
-                saveFileDialog.Filter = "Excel File(*.xlsx)|*.xlsx";
-                if (saveFileDialog.ShowDialog() != DialogResult.OK)
-                    return;
-                var filePath = saveFileDialog.FileName;
+                string filePath;
+                using (SaveFileDialog saveFileDialog = new SaveFileDialog())
+                {
+                    saveFileDialog.FileName = GlobalInternationalizationManager.Language.Get("garretor.dispenser.operationLogs", "UcOperationLog", "savefileDialogTitle");
+                    saveFileDialog.DefaultExt = "xlsx";
+                    saveFileDialog.Filter = "Excel File(*.xlsx)|*.xlsx";
+                    if (saveFileDialog.ShowDialog() != DialogResult.OK)
+                        return;
+                    filePath = saveFileDialog.FileName;
+                }
 
                 this.BtnSearch.Enabled = false;
                 this.BtnExport.Enabled = false;
