@@ -421,7 +421,11 @@ namespace Garretor.Dispenser.UI.UserControls.OperationLogs
                 {
                     // A failed query or file write is logged and reported like the catch below.
                     if (task.IsFaulted)
-                        _logger?.LogError(task.Exception.ToString());
+                    {
+                        var ex = task.Exception.GetBaseException();
+                        Debug.WriteLine(ex.Message + Environment.NewLine + ex.StackTrace);
+                        _logger?.LogError(ex.Message + Environment.NewLine + ex.StackTrace);
+                    }
                     this.Invoke(() =>
                     {
                         this.ShowMsg(GlobalInternationalizationManager.Language.Get("garretor.dispenser.operationLogs", "UcOperationLog", "MessageInfo", task.IsFaulted ? "Message2" : "Message1"),
