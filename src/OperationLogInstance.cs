@@ -7,16 +7,16 @@ namespace Garretor.Dispenser
 {
     public static class OperationLogInstance
     {
-        private static FrmOperationLog _frmAlarmRealtime;
-        private static IOperationLogManager _alarmManager;
+        private static FrmOperationLog _frmOperationLog;
+        private static IOperationLogManager _operationLogManager;
 
         public static void Init()
         {
             try
             {
-                _frmAlarmRealtime = new FrmOperationLog();
+                _frmOperationLog = new FrmOperationLog();
                 // The manager is looked up by the name "OperationLogManager".
-                _alarmManager = GlobalManager.Instance
+                _operationLogManager = GlobalManager.Instance
                     .GetManager<IOperationLogManager>(
                         "OperationLogManager");
             }
