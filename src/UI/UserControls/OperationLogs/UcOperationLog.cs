@@ -430,7 +430,8 @@ namespace Garretor.Dispenser.UI.UserControls.OperationLogs
                     {
                         this.ShowMsg(GlobalInternationalizationManager.Language.Get("garretor.dispenser.operationLogs", "UcOperationLog", "MessageInfo", task.IsFaulted ? "Message2" : "Message1"),
                     GlobalInternationalizationManager.Language.Get("garretor.dispenser.operationLogs", "UcOperationLog", "MessageInfo", "Title")
-                    , MessageBoxButtons.OK, MessageBoxIcon.Warning); BtnSearch.Enabled = true;
+                    , MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        BtnSearch.Enabled = true;
                         BtnExport.Enabled = true;
                         pbLoading.Visible = false;
                     });
